@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class Move_ball : MonoBehaviour
 {
+    public Transform cam;
+    Rigidbody rb;
+    float forces_, up_forces_;
+
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class follow_camera : MonoBehaviour
 {
+    public Transform ball;
+    public GameObject target;
     public float dist_lim = 8f;
     public float height = 2f;
     // Start is called before the first frame update
