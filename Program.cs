@@ -1,7 +1,4 @@
 // Plays the engine's part: the scene, the keys from standard input, the physics step.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 GameObject ball = new GameObject();
@@ -15,13 +12,18 @@ follow.target = ball;
 ball.SendMessage("Start");
 cam.SendMessage("Start");
 
-bool grounded = true;
+bool grounded = false;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
     HashSet<KeyCode> held = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(Enum.Parse<KeyCode>).ToHashSet();
     Input.down = held.Except(Input.held).ToHashSet();
     Input.held = held;
+    if (grounded != (ball.transform.position.y == 0f))
+    {
+        grounded = !grounded;
+        ball.SendMessage(grounded ? "OnCollisionEnter" : "OnCollisionExit");
+    }
     ball.SendMessage("Update");
     cam.SendMessage("Update");
 
@@ -33,10 +35,5 @@ while ((line = Console.ReadLine()) != null)
         rb.velocity.y = 0f;
     }
     ball.transform.position = position;
-    if (grounded != (position.y == 0f))
-    {
-        grounded = !grounded;
-        ball.SendMessage(grounded ? "OnCollisionEnter" : "OnCollisionExit");
-    }
     Console.WriteLine($"ball {ball.transform.position} camera {cam.transform.position} looking {cam.transform.forward}");
 }

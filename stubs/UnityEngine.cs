@@ -1,7 +1,4 @@
 // A stand-in for Unity's engine, with only the members that are called.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -27,6 +24,11 @@ public static class Mathf
     public static float Sqrt(float f) => (float)Math.Sqrt(f);
 }
 
+public static class Time
+{
+    public static float deltaTime = 0.02f, fixedDeltaTime = 0.02f;
+}
+
 public enum KeyCode { Space, UpArrow, DownArrow, RightArrow, LeftArrow }
 
 public static class Input
@@ -40,7 +42,7 @@ public static class Input
 public class GameObject
 {
     public Transform transform = new();
-    List<Component> components = new();
+    public List<Component> components = new();
 
     public T AddComponent<T>() where T : Component, new()
     {
@@ -48,8 +50,6 @@ public class GameObject
         components.Add(component);
         return component;
     }
-
-    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     public void SendMessage(string methodName)
     {
@@ -64,7 +64,7 @@ public class Component
 {
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
-    public T GetComponent<T>() => gameObject.GetComponent<T>();
+    public T GetComponent<T>() => gameObject.components.OfType<T>().FirstOrDefault();
 }
 
 public class MonoBehaviour : Component { }

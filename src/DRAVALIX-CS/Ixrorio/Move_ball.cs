@@ -5,6 +5,7 @@ public partial class Move_ball : MonoBehaviour
     public Transform cam;
     Rigidbody rb;
     float forces_, up_forces_;
+    int contacts_;
 
     // Start is called before the first frame update
     void Start()
@@ -17,12 +18,17 @@ public partial class Move_ball : MonoBehaviour
 
     void OnCollisionEnter()
     {
+        contacts_++;
         forces_ = 500f;
         up_forces_ = 2000f;
     }
 
     void OnCollisionExit()
     {
+        if(--contacts_ > 0)
+        {
+            return;
+        }
         forces_ = 30f;
         up_forces_ = 0f;
     }
@@ -30,6 +36,7 @@ public partial class Move_ball : MonoBehaviour
     void Update()
     {
         float px, pz, cx, cz;
+        float force = forces_ * Time.deltaTime / Time.fixedDeltaTime;
 
         px = transform.position.x;
         pz = transform.position.z;
@@ -53,47 +60,47 @@ public partial class Move_ball : MonoBehaviour
 
         if(Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(forces_*(forward_vector + right_vector)/Mathf.Sqrt(2f));
+            rb.AddForce(force*(forward_vector + right_vector)/Mathf.Sqrt(2f));
             return;
         }
 
         if(Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(forces_*(forward_vector + left_vector)/Mathf.Sqrt(2f));
+            rb.AddForce(force*(forward_vector + left_vector)/Mathf.Sqrt(2f));
             return;
         }
 
 
         if(Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(forces_*(backward_vector + left_vector)/Mathf.Sqrt(2f));
+            rb.AddForce(force*(backward_vector + left_vector)/Mathf.Sqrt(2f));
             return;
         }
 
         if(Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(forces_*(backward_vector + right_vector)/Mathf.Sqrt(2f));
+            rb.AddForce(force*(backward_vector + right_vector)/Mathf.Sqrt(2f));
             return;
         }
 
         if(Input.GetKey(KeyCode.UpArrow))
         {
-            rb.AddForce(forces_ * forward_vector);
+            rb.AddForce(force * forward_vector);
         }
 
         if(Input.GetKey(KeyCode.DownArrow))
         {
-            rb.AddForce(forces_ * backward_vector);
+            rb.AddForce(force * backward_vector);
         }
 
         if(Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(forces_ * right_vector);
+            rb.AddForce(force * right_vector);
         }
 
         if(Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(forces_ * left_vector);
+            rb.AddForce(force * left_vector);
         }
     }
 }
