@@ -27,8 +27,8 @@ while ((line = Console.ReadLine()) != null)
     ball.SendMessage("Update");
     cam.SendMessage("Update");
 
-    rb.velocity.y -= 9.81f * 0.02f;
-    Vector3 position = ball.transform.position + 0.02f * rb.velocity;
+    rb.velocity.y -= 9.81f * Time.fixedDeltaTime;
+    Vector3 position = ball.transform.position + Time.fixedDeltaTime * rb.velocity;
     if (position.y <= 0f)
     {
         position.y = 0f;

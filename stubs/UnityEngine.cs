@@ -84,9 +84,9 @@ public class Rigidbody : Component
 {
     public Vector3 velocity;
 
-    // A 1 kg body, one physics step of 0.02 s.
+    // A 1 kg body.
     public void AddForce(Vector3 force)
     {
-        velocity = velocity + 0.02f * force;
+        velocity = velocity + Time.fixedDeltaTime * force;
     }
 }
